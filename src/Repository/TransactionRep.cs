@@ -1,0 +1,86 @@
+using MVCREPORT.Models;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.IO;
+
+namespace MVCREPORT.Repository
+{
+    public class TransactionRep : ITransactionRep
+    {
+        public string filePath;
+        public string sitePath;
+        public string programPath;
+
+        public TransactionRep()
+        {
+            this.filePath = System.Web.HttpContext.Current.Server.MapPath("~/App_Data/TransactionDetails.xml");
+            this.sitePath = System.Web.HttpContext.Current.Server.MapPath("~/App_Data/Site.xml");
+            this.programPath = System.Web.HttpContext.Current.Server.MapPath("~/App_Data/Program.xml");
+        }
+        public IEnumerable<TransactionTotals> GetAllTotals(string startdate, string enddate, string site, string ddc)
+        {
+            if (!File.Exists(filePath))
+            {
+                return new List<TransactionTotals>();
+            }
+            var x = System.Xml.Linq.XElement.Load(filePath);
+
+            System.Xml.Linq.XElement file = null;
+            file = x.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
+            if (file == null)
+            {
+                return new List<TransactionTotals>();
+            }
+            
+            var tranlist = file.Descendants(TransactionTotals.DETAIL).Select(
+                ele => new TransactionTotals
+                {
+                    Loc = site!=null?site:"NA",
+                    ProgramId = ele.Element(TransactionTotals.PROGRAMID) != null ? ele.Element(TransactionTotals.PROGRAMID).Value : "NA",
+                    Amt = ele.Element(TransactionTotals.AMT) != null ? double.Parse(ele.Element(TransactionTotals.AMT).Value) : 0,
+                    Discount = ele.Element(TransactionTotals.DISCOUNT) != null ? double.Parse(ele.Element(TransactionTotals.DISCOUNT).Value) : 0,
+                    Count = ele.Element(TransactionTotals.COUNT) != null ? double.Parse(ele.Element(TransactionTotals.COUNT).Value) : 0
+                }).ToList();
+
+            var groups = from acct in tranlist
+                         group acct by (acct.Loc + acct.ProgramId)
+                             into g
+                             select new TransactionTotals()
+                             {
+                                 Loc = g.First().Loc,
+                                 ProgramId = g.First().ProgramId,
+                                 Amt = g.Sum(a => a.Amt),
+                                 Discount = g.Sum(a => a.Discount),
+                                 Count = g.Sum(a => a.Count)   
+                             };
+            
+            return groups;
+        }
+
+        public List<string> GetAllSites()
+        {
+            if (!File.Exists(sitePath))
+            {
+                List<string> list = new List<string> { "not found" };
+                return list;
+            }
+            var x = System.Xml.Linq.XElement.Load(sitePath);
+            var sites=  x.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value.ToString());
+            return sites.ToList();
+        }
+
+        public List<string> GetAllPrograms()
+        {
+            if (!File.Exists(programPath))
+            {
+                List<string> list = new List<string> { "not found" };
+                return list;
+            }
+            var x =  System.Xml.Linq.XElement.Load(programPath);
+            var sites = x.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value.ToString());
+            return sites.ToList();
+        }
+    }
+}
