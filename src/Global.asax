@@ -1,0 +1,1 @@
+<%@ Application Inherits="MVCREPORT.MvcApplication" Language="C#" %>
