@@ -35,7 +35,10 @@ namespace MVCREPORT.Tests
         [Fact]
         public void TotalsAreTheStoresDetailRowsSummedPerProgram()
         {
-            Assert.Equal(new[] { "S001 P1 35.75 3.5 3", "S001 P2 5 0 0" }, Rows((IEnumerable<TransactionTotals>)Index("S001").Model));
+            Assert.Equal(new[] { "S001 Points 35.75 3.5 3", "S001 Coupons 5 0 0" }, Rows((IEnumerable<TransactionTotals>)Index("S001").Model));
+            var rep = new TransactionRep();
+            Assert.Equal(new[] { "S001 Points 25.25 2.5 2" }, Rows(rep.GetAllTotals("2026-12-02", "2026-12-02", "S001", null)));
+            Assert.Equal(new[] { "S001 Coupons 5 0 0" }, Rows(rep.GetAllTotals(null, null, "S001", "Coupons")));
         }
 
         [Fact]

@@ -15,6 +15,7 @@ namespace MVCREPORT.Models
         public const string AMT = "SALES_AMT";
         public const string DISCOUNT = "DISCOUNT";
         public const string COUNT = "LOYALTY_COUNT";
+        public const string DATE = "TRANS_DATE";
         /// <summary>
         /// Each DETAIL element under a TRANS element is one sale; many DETAIL rows with the same
         /// store and program add into one total.

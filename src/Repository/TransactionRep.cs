@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.IO;
+using System.Globalization;
 
 namespace MVCREPORT.Repository
 {
@@ -34,14 +35,17 @@ namespace MVCREPORT.Repository
                 return new List<TransactionTotals>();
             }
             
-            var tranlist = file.Descendants(TransactionTotals.DETAIL).Select(
+            var tranlist = file.Descendants(TransactionTotals.DETAIL).Where(
+                ele => (string.IsNullOrEmpty(startdate) || (DateTime?)ele.Element(TransactionTotals.DATE) >= DateTime.Parse(startdate, CultureInfo.InvariantCulture))
+                    && (string.IsNullOrEmpty(enddate) || (DateTime?)ele.Element(TransactionTotals.DATE) <= DateTime.Parse(enddate, CultureInfo.InvariantCulture))
+                    && (string.IsNullOrEmpty(ddc) || (string)ele.Element(TransactionTotals.PROGRAMID) == ddc)).Select(
                 ele => new TransactionTotals
                 {
                     Loc = site!=null?site:"NA",
                     ProgramId = ele.Element(TransactionTotals.PROGRAMID) != null ? ele.Element(TransactionTotals.PROGRAMID).Value : "NA",
-                    Amt = ele.Element(TransactionTotals.AMT) != null ? double.Parse(ele.Element(TransactionTotals.AMT).Value) : 0,
-                    Discount = ele.Element(TransactionTotals.DISCOUNT) != null ? double.Parse(ele.Element(TransactionTotals.DISCOUNT).Value) : 0,
-                    Count = ele.Element(TransactionTotals.COUNT) != null ? double.Parse(ele.Element(TransactionTotals.COUNT).Value) : 0
+                    Amt = ele.Element(TransactionTotals.AMT) != null ? double.Parse(ele.Element(TransactionTotals.AMT).Value, CultureInfo.InvariantCulture) : 0,
+                    Discount = ele.Element(TransactionTotals.DISCOUNT) != null ? double.Parse(ele.Element(TransactionTotals.DISCOUNT).Value, CultureInfo.InvariantCulture) : 0,
+                    Count = ele.Element(TransactionTotals.COUNT) != null ? double.Parse(ele.Element(TransactionTotals.COUNT).Value, CultureInfo.InvariantCulture) : 0
                 }).ToList();
 
             var groups = from acct in tranlist
