@@ -28,8 +28,7 @@ namespace MVCREPORT.Repository
             }
             var x = System.Xml.Linq.XElement.Load(filePath);
 
-            System.Xml.Linq.XElement file = null;
-            file = x.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
+            var file = x.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
             if (file == null)
             {
                 return new List<TransactionTotals>();
@@ -67,11 +66,10 @@ namespace MVCREPORT.Repository
         {
             if (!File.Exists(sitePath))
             {
-                List<string> list = new List<string> { "not found" };
-                return list;
+                return new List<string> { "not found" };
             }
             var x = System.Xml.Linq.XElement.Load(sitePath);
-            var sites=  x.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value.ToString());
+            var sites=  x.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value);
             return sites.ToList();
         }
 
@@ -79,11 +77,10 @@ namespace MVCREPORT.Repository
         {
             if (!File.Exists(programPath))
             {
-                List<string> list = new List<string> { "not found" };
-                return list;
+                return new List<string> { "not found" };
             }
             var x =  System.Xml.Linq.XElement.Load(programPath);
-            var sites = x.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value.ToString());
+            var sites = x.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value);
             return sites.ToList();
         }
     }
