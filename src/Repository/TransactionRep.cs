@@ -26,15 +26,15 @@ namespace MVCREPORT.Repository
             {
                 return new List<TransactionTotals>();
             }
-            var x = System.Xml.Linq.XElement.Load(filePath);
+            var root = System.Xml.Linq.XElement.Load(filePath);
 
-            var file = x.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
-            if (file == null)
+            var store = root.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
+            if (store == null)
             {
                 return new List<TransactionTotals>();
             }
             
-            var tranlist = file.Descendants(TransactionTotals.DETAIL).Where(
+            var tranlist = store.Descendants(TransactionTotals.DETAIL).Where(
                 ele => (string.IsNullOrEmpty(startdate) || (DateTime?)ele.Element(TransactionTotals.DATE) >= DateTime.Parse(startdate, CultureInfo.InvariantCulture))
                     && (string.IsNullOrEmpty(enddate) || (DateTime?)ele.Element(TransactionTotals.DATE) <= DateTime.Parse(enddate, CultureInfo.InvariantCulture))
                     && (string.IsNullOrEmpty(ddc) || (string)ele.Element(TransactionTotals.PROGRAMID) == ddc)).Select(
@@ -47,8 +47,8 @@ namespace MVCREPORT.Repository
                     Count = ele.Element(TransactionTotals.COUNT) != null ? double.Parse(ele.Element(TransactionTotals.COUNT).Value, CultureInfo.InvariantCulture) : 0
                 }).ToList();
 
-            var groups = from acct in tranlist
-                         group acct by (acct.Loc + acct.ProgramId)
+            var groups = from total in tranlist
+                         group total by (total.Loc + total.ProgramId)
                              into g
                              select new TransactionTotals()
                              {
@@ -68,8 +68,8 @@ namespace MVCREPORT.Repository
             {
                 return new List<string> { "not found" };
             }
-            var x = System.Xml.Linq.XElement.Load(sitePath);
-            var sites=  x.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value);
+            var root = System.Xml.Linq.XElement.Load(sitePath);
+            var sites=  root.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value);
             return sites.ToList();
         }
 
@@ -79,9 +79,9 @@ namespace MVCREPORT.Repository
             {
                 return new List<string> { "not found" };
             }
-            var x =  System.Xml.Linq.XElement.Load(programPath);
-            var sites = x.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value);
-            return sites.ToList();
+            var root =  System.Xml.Linq.XElement.Load(programPath);
+            var programs = root.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value);
+            return programs.ToList();
         }
     }
 }
