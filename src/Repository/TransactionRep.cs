@@ -26,9 +26,9 @@ namespace MVCREPORT.Repository
             {
                 return new List<TransactionTotals>();
             }
-            var root = System.Xml.Linq.XElement.Load(filePath);
+            var x = System.Xml.Linq.XElement.Load(filePath);
 
-            var store = root.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
+            var store = x.Elements(TransactionTotals.TRANS).SingleOrDefault(t => t.Element(TransactionTotals.LOC).Value == site);
             if (store == null)
             {
                 return new List<TransactionTotals>();
@@ -47,8 +47,8 @@ namespace MVCREPORT.Repository
                     Count = ele.Element(TransactionTotals.COUNT) != null ? double.Parse(ele.Element(TransactionTotals.COUNT).Value, CultureInfo.InvariantCulture) : 0
                 }).ToList();
 
-            var groups = from total in tranlist
-                         group total by (total.Loc + total.ProgramId)
+            var groups = from acct in tranlist
+                         group acct by (acct.Loc + acct.ProgramId)
                              into g
                              select new TransactionTotals()
                              {
@@ -68,8 +68,8 @@ namespace MVCREPORT.Repository
             {
                 return new List<string> { "not found" };
             }
-            var root = System.Xml.Linq.XElement.Load(sitePath);
-            var sites=  root.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value);
+            var x = System.Xml.Linq.XElement.Load(sitePath);
+            var sites=  x.Descendants("Table").Select(ele => ele.Element("STORE_CODE").Value);
             return sites.ToList();
         }
 
@@ -79,8 +79,8 @@ namespace MVCREPORT.Repository
             {
                 return new List<string> { "not found" };
             }
-            var root =  System.Xml.Linq.XElement.Load(programPath);
-            var programs = root.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value);
+            var x =  System.Xml.Linq.XElement.Load(programPath);
+            var programs = x.Descendants("Table").Select(ele => ele.Element("PROGRAM_DESCRIPTION").Value);
             return programs.ToList();
         }
     }
